@@ -14,7 +14,7 @@ namespace DRAVOLIN.Games.CowsAndBulls
         /// </summary>
         private const string EmailSubject = "About%20Cows%20%27n%20Bulls";
         private const string CAnimalList = "Cats,Cows,Cubs,Clams,Cocks,Crabs,Crows,Calves,Camels,Cobras,"
-            + "Cranes,Cranes ,Caimans,Caribou,Chicken,Coyotes,Cheetahs,Cardinals,Chipmunks,Cockatoos,"
+            + "Cranes,Caimans,Caribou,Chicken,Coyotes,Cheetahs,Cardinals,Chipmunks,Cockatoos,"
             + "Centipedes,Chameleons,Chihuahuas,Crocodiles,Cuttlefish,Chimpanzees,Cockroaches,Caterpillars";
         private const string BAnimalList = "Bats,Bees,Bears,Birds,Bison,Boars,Bucks,Bulls,Boxers,Baboons,"
             + "Badgers,Beagles,Beavers,Belugas,Bilbies,Bongoes,Bunnies,Blowfish,Bulldogs,Buffaloes,"
@@ -41,8 +41,6 @@ namespace DRAVOLIN.Games.CowsAndBulls
         public About()
         {
             this.InitializeComponent();
-            // Names are split on commas as written, so a space inside an entry is kept in that
-            // name.
             this.CAnimals = CAnimalList.Split(',');
             this.BAnimals = BAnimalList.Split(',');
         }
