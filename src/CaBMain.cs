@@ -487,14 +487,17 @@ namespace DRAVOLIN.Games.CowsAndBulls
 					//compare for cows
 					for( i = 0; i < TryLetters.Length; i++ )
 					{
-						// Each remaining guess letter counts once for every equal letter left in
-						// the word. Word TEAR and guess TREE give 1 bull and 3 cows, since both Es
-						// match the one E.
+						// Each word letter answers at most one guess letter, so word TEAR and
+						// guess TREE give 1 bull and 2 cows, since only one E matches the one E.
 						for(int j = 0; j < WordLetters.Length; j++ )
 						{
 							if (TryLetters[i] == WordLetters[j])
 							{
 								Cow += 1;
+
+								//delink the word letter so that it wont be a cow again
+								WordLetters[j] = '~';
+								break;
 							}
 						}
 					}
