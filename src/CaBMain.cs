@@ -97,6 +97,17 @@ namespace DRAVOLIN.Games.CowsAndBulls
 		}
 		#endregion
 
+		#region " Main "
+		/// <summary>
+		/// The main entry point for the application.
+		/// </summary>
+		[STAThread]
+		static void Main() 
+		{
+			Application.Run(new CaBMain());
+		}
+		#endregion
+
 		#region " Component Designer generated code "
 		/// <summary>
 		/// Required method for Designer support - do not modify
