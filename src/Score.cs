@@ -41,11 +41,6 @@ namespace DRAVOLIN.Games.CowsAndBulls
 				return (CurrentRow)NewRow();
 			}
 
-			protected override Type GetRowType()
-			{
-				return typeof(CurrentRow);
-			}
-
 			protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
 			{
 				return new CurrentRow(builder);
