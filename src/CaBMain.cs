@@ -386,6 +386,11 @@ namespace DRAVOLIN.Games.CowsAndBulls
 			if (LocalDictionary == null) 
 			{
 				GetWords();
+				if (LocalDictionary == null) 
+				{
+					DisableAll();
+					return;
+				}
 			}
 			// The word is picked first, because MaxLength and the validation messages take its
 			// length.

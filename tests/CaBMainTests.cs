@@ -34,7 +34,7 @@ namespace DRAVOLIN.Games.CowsAndBulls.Tests
 
 		private T Field<T>(string name)
 		{
-			return Field<T>(main, name);
+			return (T)typeof(CaBMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
 		}
 
 		private Score.CurrentDataTable Meadow
@@ -75,13 +75,28 @@ namespace DRAVOLIN.Games.CowsAndBulls.Tests
 		}
 
 		/// <summary>
+		/// Runs open and returns the text of the message box that it showed, or null.
+		/// </summary>
+		private string Message(MethodInvoker open)
+		{
+			Form message = CloseDialog(open);
+			return message == null ? null : Field<string>(message, "msgbox_text");
+		}
+
+		/// <summary>
 		/// Types the word and presses Try; returns the message shown, or null.
 		/// </summary>
 		private string Try(string word)
 		{
 			Field<TextBox>("WordInputTextbox").Text = word;
-			Form message = CloseDialog(Field<Button>("OKButton").PerformClick);
-			return message == null ? null : Field<string>(message, "msgbox_text");
+			return Message(Field<Button>("OKButton").PerformClick);
+		}
+
+		/// <summary>
+		/// Lives in the tests' assembly, which embeds no word list, so its Load finds none.
+		/// </summary>
+		private class CaBMainWithoutWordList : CaBMain
+		{
 		}
 
 		[Fact]
@@ -92,6 +107,18 @@ namespace DRAVOLIN.Games.CowsAndBulls.Tests
 			string word = Field<string>("CurrentWord");
 			Assert.Equal(4, word.Length);
 			Assert.True(Field<ArrayList>("LocalDictionary").Contains(word));
+		}
+
+		[Fact]
+		public void StartWithoutTheWordListShowsTheErrorAndNewGameTriesAgain()
+		{
+			main.Dispose();
+			main = new CaBMainWithoutWordList();
+			Assert.StartsWith("Error retrieving from Resources.", Message(main.Show));
+			Assert.False(Field<Button>("OKButton").Enabled);
+
+			Assert.StartsWith("Error retrieving from Resources.", Message(Field<MenuItem>("NewMenuItem").PerformClick));
+			Assert.False(Field<TextBox>("WordInputTextbox").Enabled);
 		}
 
 		[Fact]
