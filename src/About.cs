@@ -292,7 +292,7 @@ namespace DRAVOLIN.Games.CowsAndBulls
             {
                 Random random = new Random();
                 int i = random.Next(CAnimals.Length);
-                random = new Random();
+                random = new Random(random.Next());
                 int j = random.Next(BAnimals.Length);
                 TopTitleLabel.Text = CAnimals[i] + " 'n " + BAnimals[j];
             }
