@@ -451,8 +451,7 @@ namespace DRAVOLIN.Games.CowsAndBulls
 
 		private void CaBMain_Load(object sender, System.EventArgs e)
 		{
-			string AssemblyVersion = Application.ProductVersion;
-			string[] version = AssemblyVersion.Split('.');
+			string[] version = Application.ProductVersion.Split('.');
 			string VersionDisplay = version[0] + (version.Length >= 2 ? "." + version[1] : String.Empty);
 			Text = String.Format(Text, VersionDisplay );	
 			NewGame();
@@ -482,7 +481,7 @@ namespace DRAVOLIN.Games.CowsAndBulls
 
 					//compare for bulls
 					char[] TryLetters = TypedWord.ToLower().ToCharArray();
-					char[] WordLetters = CurrentWord.ToString().ToLower().ToCharArray();
+					char[] WordLetters = CurrentWord.ToLower().ToCharArray();
 
 					int i;
 
