@@ -275,8 +275,7 @@ namespace DRAVOLIN.Games.CowsAndBulls
         {
             TitleTimer.Enabled = true;
             TopTitleLabel.Text = GameTitle;
-            Assembly asem = Assembly.GetExecutingAssembly();
-            FileVersionInfo fv = FileVersionInfo.GetVersionInfo(asem.Location);
+            FileVersionInfo fv = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             // ProductVersion is appended only when it differs from FileVersion. Otherwise an empty
             // string follows the trailing space.
             string productVersion = fv.FileMajorPart + "." + fv.FileMinorPart + " " +
