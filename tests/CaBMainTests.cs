@@ -127,8 +127,7 @@ namespace DRAVOLIN.Games.CowsAndBulls.Tests
 			SetWord("TEAR");
 
 			Assert.Null(Try("TREE"));
-			Score.CurrentRow row = (Score.CurrentRow)Meadow.Rows[0];
-			Assert.Equal(new object[] { 1, "TREE", 1, 2 }, row.ItemArray);
+			Assert.Equal(new object[] { 1, "TREE", 1, 2 }, Meadow.Rows[0].ItemArray);
 
 			Assert.Equal("Congratulations, you won!", Try("TEAR"));
 			Assert.Equal(new object[] { 2, "TEAR", 4, 0 }, Meadow.Rows[1].ItemArray);
